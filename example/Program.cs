@@ -1,6 +1,6 @@
 // Plays the engine's part for the game's scripts: builds each scene's objects with the scripts'
-// public fields wired as the scene would, runs frames, and turns typed commands into clicks and
-// saved values, printing what changed after each.
+// public fields wired as the scene would, runs frames, and turns typed commands into clicks, key
+// presses, trigger hits, track moves and saved values, printing what changed after each.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,6 +10,7 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityHost;
+using ZenFulcrum.Track;
 
 Console.Write(Host.Run("load MainNew"));
 for (string line; (line = Console.ReadLine()) != null;)
@@ -17,12 +18,13 @@ for (string line; (line = Console.ReadLine()) != null;)
 
 public static class Host
 {
-    const string Usage = "commands: click NAME, wait SECONDS, pref KEY VALUE, load SCENE\n";
+    const string Usage = "commands: click NAME, wait SECONDS, key NAME, hit TAG, ride NAME, pref KEY VALUE, load SCENE\n";
 
     static readonly Dictionary<string, Action> scenes = new()
     {
         ["MainNew"] = BuildMenu,
         ["TrainSelection"] = BuildShop,
+        ["Level"] = BuildLevel,
     };
 
     static int scenesOpened;
@@ -47,6 +49,18 @@ public static class Host
             case "wait":
                 if (!float.TryParse(words[1], CultureInfo.InvariantCulture, out var seconds)) return Usage;
                 frames = (int)Math.Round(seconds / Engine.FrameLength);
+                break;
+            case "key":
+                Engine.Press(words[1]);
+                break;
+            case "hit":
+                if (Find("Train") == null) return "no train here: load Level\n";
+                Engine.Trigger(Find("Train"), words[1]);
+                break;
+            case "ride":
+                var piece = Find(words[1])?.GetComponent<Track>();
+                if (piece == null || Find("LeadCar") == null) return $"no track piece {words[1]} here\n";
+                Find("LeadCar").GetComponent<TrackCart>().CurrentTrack = piece;
                 break;
             case "pref":
                 if (words.Length < 3 || !int.TryParse(words[2], out var value)) return Usage;
@@ -147,5 +161,57 @@ public static class Host
         shop.LockerAmount = Make("LockerAmount").AddComponent<Text>();
         shop.TotalAmount = Make("TotalAmount").AddComponent<Text>();
         shop.TrainColor = Enumerable.Range(0, 4).Select(i => new Texture { name = "Paint" + i }).ToArray();
+    }
+
+    static void BuildLevel()
+    {
+        var train = Make("Train");
+        var walk = train.AddComponent<charaMoveTrain>();
+        var vanish = train.AddComponent<charadestroy>();
+        walk.Traincube = Make("Traincube");
+        walk.Traincube.transform.position = new Vector3(0, 0, 10);
+        walk.imag = Make("image", false);
+        walk.character = vanish.character = Passengers("PassengerA", 2);
+        walk.character1 = vanish.character1 = Passengers("PassengerB", 4);
+        walk.a = Array.ConvertAll(walk.character, p => p.GetComponent<Animator>());
+        walk.a1 = Array.ConvertAll(walk.character1, p => p.GetComponent<Animator>());
+        vanish.barear = Make("Barrier");
+        vanish.barear.AddComponent<Animation>();
+        vanish.barear1 = Make("Barrier1");
+        vanish.barear1.AddComponent<Animation>();
+        vanish.plan = Make("plan");
+        vanish.plan1 = Make("plan1");
+        var trains = train.AddComponent<hurdel>();
+        trains.RedTrain = TrainSet("RedTrain");
+        trains.RedTrain2 = TrainSet("RedTrain2");
+        trains.RedTrain3 = TrainSet("RedTrain3");
+        trains.RedTrain4 = TrainSet("RedTrain4");
+        train.AddComponent<rainAct>().rain = Make("Rain");
+        train.AddComponent<TakeScreenshot>();
+
+        var freezer = Make("CartFreezer").AddComponent<CartFreezer>();
+        freezer.cartsToFreeze = new[] { Cart("Cart1"), Cart("Cart2") };
+        freezer.unlockCar = Make("LeadCar").AddComponent<TrackCart>();
+        var pieces = new[] { "Track1", "Track2", "Track3" }.Select(name => Make(name).AddComponent<Track>()).ToArray();
+        freezer.unlockCar.CurrentTrack = pieces[0];
+        freezer.unlockPoint = pieces[2];
+    }
+
+    /// <summary>Two passengers standing on either side of Traincube, at that distance from it.</summary>
+    static GameObject[] Passengers(string group, float distance) => new[] { -distance, distance }.Select((x, i) =>
+    {
+        var passenger = Make(group + (i + 1));
+        passenger.transform.position = new Vector3(x, 0, 10);
+        passenger.AddComponent<Animator>().SetBool("Idel", true);
+        return passenger;
+    }).ToArray();
+
+    static GameObject[] TrainSet(string set) => new[] { Make(set + "-1", false), Make(set + "-2", false) };
+
+    static TrackCart Cart(string name)
+    {
+        var cart = Make(name);
+        cart.AddComponent<Rigidbody>();
+        return cart.AddComponent<TrackCart>();
     }
 }
