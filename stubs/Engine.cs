@@ -71,7 +71,7 @@ namespace UnityHost
                     script.started = true;
                     Call(script, "Start");
                 }
-            foreach (var script in Scripts())
+            foreach (var script in scripts)
                 if (script.started && script.enabled && Live(script)) Call(script, "Update");
             foreach (var due in invokes.FindAll(i => i.due <= now))
             {
