@@ -54,13 +54,15 @@ public static class Host
                 Engine.Press(words[1]);
                 break;
             case "hit":
-                if (Find("Train") == null) return "no train here: load Level\n";
-                Engine.Trigger(Find("Train"), words[1]);
+                var train = Find("Train");
+                if (train == null) return "no train here: load Level\n";
+                Engine.Trigger(train, words[1]);
                 break;
             case "ride":
                 var piece = Find(words[1])?.GetComponent<Track>();
-                if (piece == null || Find("LeadCar") == null) return $"no track piece {words[1]} here\n";
-                Find("LeadCar").GetComponent<TrackCart>().CurrentTrack = piece;
+                var leadCar = Find("LeadCar")?.GetComponent<TrackCart>();
+                if (piece == null || leadCar == null) return $"no track piece {words[1]} here\n";
+                leadCar.CurrentTrack = piece;
                 break;
             case "pref":
                 if (words.Length < 3 || !int.TryParse(words[2], out var value)) return Usage;
