@@ -99,16 +99,15 @@ public class Main : MonoBehaviour
 
         }
 
-        // After the timer expires, the loading-phase banners are removed every frame and the menu
-        // banner is shown once.
+        // After the timer expires, the loading banner is removed every frame; once, a settings
+        // banner opened during loading is removed and the menu banner is shown.
         if (timer <=0)
         {
             LoadingPanel.SetActive(false);
-            admob.Admob.Instance().removeBanner("main3");
             admob.Admob.Instance().removeBanner("main4");
             if (once1 == true)
             {
-               
+                admob.Admob.Instance().removeBanner("main3");
                 admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "main1");
                 once1 = false;
             }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -10,6 +11,8 @@ public class hurdel : MonoBehaviour
     public GameObject[] RedTrain2;
     public GameObject[] RedTrain3;
     public GameObject[] RedTrain4;
+    // The count of each trigger whose Dest is still to run, oldest first.
+    readonly Queue<int> pending = new Queue<int>();
 
     // Use this for initialization
     void Start()
@@ -28,13 +31,14 @@ public class hurdel : MonoBehaviour
         if (col.tag == "abc")
         {
             Debug.Log("1train");
-            // count records which trigger came last; Dest uses it to choose the set to destroy.
-            count++;
+            // count records which trigger came last; through pending, Dest destroys that set.
+            count = 1;
             foreach (GameObject obj in RedTrain)
             {
                 obj.SetActive(true);
             }
 
+            pending.Enqueue(count);
             Invoke("Dest", 15f);
 
         }
@@ -43,23 +47,25 @@ public class hurdel : MonoBehaviour
         else if (col.tag == "abc1")
         {
             Debug.Log("2train");
-            count++;
+            count = 2;
 
             foreach (GameObject obj in RedTrain2)
             {
                 obj.SetActive(true);
             }
+            pending.Enqueue(count);
             Invoke("Dest", 15f);
 
 
         }
         else if (col.tag == "abc2")
         {
-            count++;
+            count = 3;
             foreach (GameObject obj in RedTrain3)
             {
                 obj.SetActive(true);
             }
+            pending.Enqueue(count);
             Invoke("Dest", 15f);
 
 
@@ -68,11 +74,12 @@ public class hurdel : MonoBehaviour
         else if (col.tag == "abc3")
         {
 
-            count++;
+            count = 4;
             foreach (GameObject obj in RedTrain4)
             {
                 obj.SetActive(true);
             }
+            pending.Enqueue(count);
             Invoke("Dest", 15f);
 
 
@@ -84,10 +91,11 @@ public class hurdel : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys only the set matching the current count; a count above 4 destroys nothing.
+    /// Destroys the set of the trigger that called it 15 s before.
     /// </summary>
     void Dest()
     {
+        int count = pending.Dequeue();
 
         if (count == 1)
         {

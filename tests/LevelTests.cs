@@ -99,14 +99,16 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void DestDestroysOnlyTheSetOfTheCurrentCount()
+    public void EachDestDestroysTheSetOfItsOwnTrigger()
     {
         Host.Run("hit abc");
         Host.Run("wait 1");
         Host.Run("hit abc1");
         Host.Run("wait 14.5");
+        Assert.Null(Host.Find("RedTrain-1"));
+        Assert.True(Shown("RedTrain2-1"));
+        Host.Run("wait 1");
         Assert.Null(Host.Find("RedTrain2-1"));
-        Assert.True(Shown("RedTrain-1"));
     }
 
     [Fact]

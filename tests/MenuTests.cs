@@ -41,7 +41,9 @@ public class MenuTests : SceneTest
     {
         Host.Run("wait 6");
         Host.Run("click Setting");
+        Host.Run("wait 0.1");
         Assert.True(Shown("SettingPanel"));
+        Assert.Contains("main3", Banners);
         Host.Run("click back");
         Assert.False(Shown("SettingPanel"));
         Assert.Equal(new[] { "main1" }, Banners);
